@@ -1,0 +1,25 @@
+/*
+ * Defines the exception type that the transport-layer contract names for failed open, read and
+ * write calls.
+ */
+using System;
+
+namespace Pridevex.ZWave.Communication
+{
+    public class ITransportLayerException : Exception
+    {
+        public ITransportLayerException()
+            : base()
+        {
+        }
+
+        public ITransportLayerException(string describe, Exception innerException)
+            : base(describe,innerException)
+        {
+        }
+
+        public ITransportLayerException(string describe) : base(describe)
+        {
+        }
+    }
+}
