@@ -6,6 +6,9 @@ using Xunit;
 
 namespace Pridevex.ZWave.Communication.Tests
 {
+    /// <summary>
+    /// One test for each job of the library.
+    /// </summary>
     public class TransportTests
     {
         /// <summary>
@@ -19,9 +22,11 @@ namespace Pridevex.ZWave.Communication.Tests
             source.ReceivedBytes = 2;
             TransportStatistics snapshot = new TransportStatistics(source);
             source.TransmittedBytes = 9;
-            snapshot.ReceivedBytes = 7;
+            source.ReceivedBytes = 8;
             Assert.Equal(3, snapshot.TransmittedBytes);
-            Assert.Equal(2, source.ReceivedBytes);
+            Assert.Equal(2, snapshot.ReceivedBytes);
+            snapshot.TransmittedBytes = 7;
+            Assert.Equal(9, source.TransmittedBytes);
             ArgumentNullException error = Assert.Throws<ArgumentNullException>(() => new TransportStatistics(null));
             Assert.Equal("stats", error.ParamName);
         }
