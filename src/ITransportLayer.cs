@@ -5,7 +5,6 @@
  * received totals.
  */
 using System;
-using System.Linq;
 
 namespace Pridevex.ZWave.Communication
 {
