@@ -13,12 +13,12 @@ namespace Pridevex.ZWave.Communication
         {
         }
 
-        public ITransportLayerException(string describe, Exception innerException)
-            : base(describe,innerException)
+        public ITransportLayerException(string message, Exception innerException)
+            : base(message,innerException)
         {
         }
 
-        public ITransportLayerException(string describe) : base(describe)
+        public ITransportLayerException(string message) : base(message)
         {
         }
     }
